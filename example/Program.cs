@@ -122,7 +122,7 @@ public static class Game
                 break;
             case "slide":
                 Object.FindObjectOfType<Scrollbar>().value = Number(words[1]);
-                Run("click changeCameraView");
+                canvas.changeCameraView();
                 break;
         }
         return Status();
