@@ -13,15 +13,15 @@ public class DestroyedWalls : MonoBehaviour
     }
 
     /// <summary>
-    /// Only the first trigger contact is checked; a ground contact counts one wall and removes this
-    /// one after 3 seconds.
+    /// Only the first ground contact counts one wall and removes this one after 3 seconds; earlier
+    /// contacts with the ball or other walls are ignored.
     /// </summary>
     void OnTriggerEnter(Collider other) {
         if (isTriggred)
         {
-            isTriggred = false;
             if (other.gameObject.tag == "ground")
             {
+                isTriggred = false;
                 controlCanvasValues.minusOneWall();
                 Destroy(gameObject, 3f);
             }    

@@ -35,9 +35,9 @@ public class LevelsManager : MonoBehaviour
         // Empty input does nothing. Only values from 2 to 10 load a scene, so "7" loads "level7".
         if (getlevelname.text.Length > 0)
         {
-            if (System.Convert.ToInt32(getlevelname.text) > 1 && System.Convert.ToInt32(getlevelname.text) < 11)
+            int getLevel;
+            if (int.TryParse(getlevelname.text, out getLevel) && getLevel > 1 && getLevel < 11)
             {
-                int getLevel = System.Convert.ToInt32(getlevelname.text);
                 SceneManager.LoadScene("level" + getLevel);
             }
             else

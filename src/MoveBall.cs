@@ -54,12 +54,16 @@ public class MoveBall : MonoBehaviour
 
                     timeInterval = touchTimeFinish - touchTimeStart;
                     dira = startPosition - endPosition;
-                    rb.isKinematic = false;
-                    // Sideways and upward force follow the swipe direction. Forward force is 10
-                    // divided by the swipe time, so a 0.2 s swipe gives 50 and faster swipes throw
-                    // harder.
-                    rb.AddForce(-dira.x * throwForceInXandY, -dira.y * throwForceInXandY, throwForceInZ / timeInterval);
-                    isBallStill = false;
+                    // With no balls left the ball stays put and minusOneBall opens the new chance panel.
+                    if (controlCanvasValues.ballsleftint > 0)
+                    {
+                        rb.isKinematic = false;
+                        // Sideways and upward force follow the swipe direction. Forward force is 10
+                        // divided by the swipe time, so a 0.2 s swipe gives 50 and faster swipes throw
+                        // harder.
+                        rb.AddForce(-dira.x * throwForceInXandY, -dira.y * throwForceInXandY, throwForceInZ / timeInterval);
+                        isBallStill = false;
+                    }
                     controlCanvasValues.minusOneBall();
 
 

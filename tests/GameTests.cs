@@ -117,11 +117,13 @@ public class GameTests
     }
 
     [Fact]
-    public void AWallCountsOnceAndOnlyWhenItsFirstContactIsTheGround()
+    public void AWallCountsOnceOnItsFirstGroundContactAfterAnyOtherContact()
     {
-        Play("enter wall1 ground", "enter wall1 ground", "enter wall2 leftWall", "enter wall2 ground", "frame 31");
+        Play("enter wall1 ground", "enter wall1 ground", "enter wall2 leftWall", "enter wall3 ball", "frame 31");
         Assert.Equal(13, Game.canvas.wallsBegan);
         Assert.True(Shown("wall2"));
+        Printed("enter wall2 ground", "enter wall3 ground");
+        Assert.Equal(11, Game.canvas.wallsBegan);
     }
 
     [Fact]
