@@ -3,7 +3,7 @@ using UnityEngine;
 public class DestroyedWalls : MonoBehaviour
 {
 	public ControlCanvasValues controlCanvasValues;
-	bool isTriggred = true;
+	bool canCount = true;
 
 
     void Start()
@@ -17,11 +17,11 @@ public class DestroyedWalls : MonoBehaviour
     /// contacts with the ball or other walls are ignored.
     /// </summary>
     void OnTriggerEnter(Collider other) {
-        if (isTriggred)
+        if (canCount)
         {
             if (other.gameObject.tag == "ground")
             {
-                isTriggred = false;
+                canCount = false;
                 controlCanvasValues.minusOneWall();
                 Destroy(gameObject, 3f);
             }    
