@@ -7,7 +7,7 @@ public class MovingWall : MonoBehaviour
     /// 1 moves right and -1 moves left, at 0.1 units each frame.
     /// </summary>
     float movingWay = 1f;
-    bool facing = true;
+    bool canTurn = true;
     // Use this for initialization
     void Start()
     {
@@ -36,7 +36,7 @@ public class MovingWall : MonoBehaviour
     public void OnTriggerExit(Collider other) {
         if (other.gameObject.tag == "wall")
         {
-            facing = true;
+            canTurn = true;
 
         }
         
@@ -45,11 +45,11 @@ public class MovingWall : MonoBehaviour
     public void OnTriggerEnter(Collider other) {
 
 
-        // facing blocks a second reversal while the wall is still inside the same wall trigger;
-        // leaving a wall re-arms it.
-        if (other.gameObject.tag == "wall" && facing)
+        // A cleared canTurn blocks a second reversal while the wall is still inside the same wall
+        // trigger; leaving a wall sets it again.
+        if (other.gameObject.tag == "wall" && canTurn)
         {
-            facing = false;
+            canTurn = false;
 
             if (movingWay == 1)
             {

@@ -7,7 +7,7 @@ public class MovingWallUpAndDown : MonoBehaviour
     /// 1 moves up and -1 moves down, at 0.1 units each frame.
     /// </summary>
     float movingWay = 1f;
-    bool facing = true;
+    bool canTurn = true;
 
     // Update is called once per frame
     void Update()
@@ -32,7 +32,7 @@ public class MovingWallUpAndDown : MonoBehaviour
         if (other.gameObject.tag == "wall" || other.gameObject.tag == "ground")
         {
 
-            facing = true; 
+            canTurn = true; 
 
         }
         
@@ -41,14 +41,14 @@ public class MovingWallUpAndDown : MonoBehaviour
     public void OnTriggerEnter(Collider other) {
         Debug.Log("wall time ");
 
-        // Reverses on a wall or the ground. facing stops repeated flips until this object leaves
+        // Reverses on a wall or the ground. canTurn stops repeated flips until this object leaves
         // that collider.
         if (other.gameObject.tag == "wall" || other.gameObject.tag == "ground")
         {
-            if (facing)
+            if (canTurn)
             {
 
-                facing = false;
+                canTurn = false;
                 if (movingWay == 1)
                 {
                     movingWay = -1;
