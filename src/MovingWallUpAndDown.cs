@@ -41,8 +41,8 @@ public class MovingWallUpAndDown : MonoBehaviour
     public void OnTriggerEnter(Collider other) {
         Debug.Log("wall time ");
 
-        // Reverses on a wall or the ground. canTurn stops repeated flips until this object leaves
-        // that collider.
+        // Reverses on a wall or the ground. A cleared canTurn stops repeated flips until this object
+        // leaves that collider.
         if (other.gameObject.tag == "wall" || other.gameObject.tag == "ground")
         {
             if (canTurn)
